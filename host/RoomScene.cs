@@ -22,8 +22,9 @@ public static partial class Scenes
 		GameObject canvas = Add ("Canvas", null);
 		((RectTransform)canvas.transform).sizeDelta = new Vector2 (Screen.width, Screen.height);
 		GameObject uiRoot = Add ("UIRootObj", canvas);
+		GameObject ui = null;
 		for (int r = 0; r < 40; r++) {
-			GameObject ui = Add ("UI" + r, uiRoot);
+			ui = Add ("UI" + r, uiRoot);
 			foreach (int n in Enumerable.Range (0, 40).Concat (Enumerable.Range (1, 80).Select (k => -k))) {
 				GameObject button = Add (n.ToString (), ui, typeof(Image), typeof(DragMove));
 				button.tag = n == r + 1 ? "Zoom" : n == r + 2 ? "R" : n == r + 3 ? "L" : n == 0 && r > 0 ? "Out" : "Untagged";
@@ -136,9 +137,15 @@ public static partial class Scenes
 		ChangeRoom change = manager.GetComponent<ChangeRoom> ();
 		change.CanvasCameraObj = camera;
 		Fill (change, 0);
+		// The scales' two pans in room 39.
+		foreach (string side in new[] { "L", "R" }) {
+			GameObject pan = Add (side, ui, typeof(Image), typeof(Button));
+			pan.GetComponent<Button> ().onClick = () => change.SetTenBin (pan);
+		}
 		MovePosScript move = GameObject.Find ("MovePos").GetComponent<MovePosScript> ();
 		move.CanvasCameraObj = camera;
 		Fill (move, 0);
+		Put (canvas, move.PosObj);
 		Fill (GameObject.Find ("Sound").GetComponent<SoundScript> (), 0, ("AudioClipSound", 25));
 		Fill (manager.GetComponent<SetNativeAd> (), 0);
 		Fill (manager.GetComponent<ColorChange> (), 0);

@@ -22,7 +22,7 @@ public abstract class GameTest : IDisposable
 	public void Dispose ()
 	{
 		Console.SetOut (console);
-		Assert.Empty (Engine.Errors);
+		Assert.True (Engine.Errors.Count == 0, string.Join ("\n", Engine.Errors));
 	}
 
 	protected static void Start (string scene, RuntimePlatform platform = RuntimePlatform.LinuxPlayer, int width = 640, int height = 1136, bool offline = false)

@@ -15,6 +15,7 @@ namespace UnityEngine
 		static readonly List<GameObject> objects = new List<GameObject> ();
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour> ();
 		static readonly List<Coroutine> routines = new List<Coroutine> ();
+		static readonly List<Animator> animators = new List<Animator> ();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 		static bool loading;
 		static double fixedTime;
@@ -80,7 +81,8 @@ namespace UnityEngine
 			frameCount++;
 			deltaTime = FrameStep * timeScale;
 			time += deltaTime;
-			foreach (MonoBehaviour b in Live ()) {
+			List<MonoBehaviour> live = Live ();
+			foreach (MonoBehaviour b in live) {
 				if (b.awoken && !b.started && Live (b)) {
 					b.started = true;
 					Call (b, "Start", null);
@@ -88,14 +90,14 @@ namespace UnityEngine
 			}
 			while (fixedTime + FixedStep <= time + 1e-9) {
 				fixedTime += FixedStep;
-				Send ("FixedUpdate");
+				Send (live, "FixedUpdate");
 			}
-			Send ("Update");
+			Send (live, "Update");
 			RunRoutines (false);
-			foreach (Animator a in objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components).OfType<Animator> ().ToList ()) {
+			foreach (Animator a in animators.Where (a => !a.destroyed && a.gameObject.activeInHierarchy).ToList ()) {
 				a.Tick ();
 			}
-			Send ("LateUpdate");
+			Send (live, "LateUpdate");
 			RunRoutines (true);
 			Input.Clear ();
 			if (pendingScene != null) {
@@ -135,10 +137,10 @@ namespace UnityEngine
 			return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
 		}
 
-		static void Send (string message)
+		static void Send (List<MonoBehaviour> live, string message)
 		{
-			foreach (MonoBehaviour b in Live ()) {
-				if (b.started && Live (b)) {
+			foreach (MonoBehaviour b in live) {
+				if (b.started && Method (b.GetType (), message) != null && Live (b)) {
 					Call (b, message, null);
 				}
 			}
@@ -147,10 +149,29 @@ namespace UnityEngine
 		internal static void Register (GameObject g)
 		{
 			objects.Add (g);
+			changes++;
+		}
+
+		// The scene's active component of a type, looked up again only after the scene has changed.
+		static int changes;
+		static readonly Dictionary<Type, (int, Component)> found = new Dictionary<Type, (int, Component)> ();
+
+		internal static Component FindActive (Type type)
+		{
+			if (!found.TryGetValue (type, out (int version, Component component) hit) || hit.version != changes) {
+				hit = (changes, objects.SelectMany (g => g.components)
+					.FirstOrDefault (c => type.IsInstanceOfType (c) && !c.destroyed && !(c is Behaviour b && !b.enabled) && c.gameObject.activeInHierarchy));
+				found [type] = hit;
+			}
+			return hit.component;
 		}
 
 		internal static void Added (Component c)
 		{
+			changes++;
+			if (c is Animator a) {
+				animators.Add (a);
+			}
 			if (c is MonoBehaviour b) {
 				behaviours.Add (b);
 				if (!loading && Live (b)) {
@@ -194,6 +215,7 @@ namespace UnityEngine
 		internal static void ActiveChanged (GameObject g, bool was)
 		{
 			bool now = g.activeInHierarchy;
+			changes++;
 			if (loading || was == now) {
 				return;
 			}
@@ -209,6 +231,7 @@ namespace UnityEngine
 
 		internal static void Destroy (Object obj)
 		{
+			changes++;
 			if (obj is Component c) {
 				c.destroyed = true;
 				c.gameObject.components.Remove (c);
@@ -218,12 +241,13 @@ namespace UnityEngine
 			GameObject g = (GameObject)obj;
 			foreach (GameObject d in Tree (g).ToList ()) {
 				d.destroyed = true;
-				objects.Remove (d);
 				foreach (Component k in d.components) {
 					k.destroyed = true;
-					behaviours.Remove (k as MonoBehaviour);
 				}
 			}
+			objects.RemoveAll (d => d.destroyed);
+			behaviours.RemoveAll (b => b.destroyed);
+			animators.RemoveAll (a => a.destroyed);
 			routines.RemoveAll (r => r.owner.destroyed);
 			if (g.transform.parent != null) {
 				g.transform.parent.children.Remove (g.transform);
@@ -347,16 +371,25 @@ namespace UnityEngine
 			routines.RemoveAll (r => r.done);
 		}
 
+		// The named method, private too; an empty one counts as none, as calling it does nothing.
+		static MethodInfo Method (Type type, string name)
+		{
+			if (!methods.TryGetValue ((type, name), out MethodInfo m)) {
+				m = type.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+					.Where (x => x.Name == name && x.GetParameters ().Length <= 1)
+					.OrderByDescending (x => x.GetParameters ().Length).FirstOrDefault ();
+				if (m != null && m.GetMethodBody ()?.GetILAsByteArray ().All (op => op == 0x00 || op == 0x2A) == true) {
+					m = null;
+				}
+				methods [(type, name)] = m;
+			}
+			return m;
+		}
+
 		/// <summary>Calls the named method, private too, of a behaviour, with the value where it takes one; an exception is logged, as Unity does.</summary>
 		public static void Call (MonoBehaviour b, string name, object value)
 		{
-			(Type, string) key = (b.GetType (), name);
-			if (!methods.TryGetValue (key, out MethodInfo m)) {
-				m = b.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-					.Where (x => x.Name == name && x.GetParameters ().Length <= 1)
-					.OrderByDescending (x => x.GetParameters ().Length).FirstOrDefault ();
-				methods [key] = m;
-			}
+			MethodInfo m = Method (b.GetType (), name);
 			if (m == null) {
 				return;
 			}

@@ -72,8 +72,7 @@ namespace UnityEngine
 
 		public static Object FindObjectOfType (Type type)
 		{
-			return Engine.Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components)
-				.FirstOrDefault (c => type.IsInstanceOfType (c) && !(c is Behaviour b && !b.enabled));
+			return Engine.FindActive (type);
 		}
 	}
 
