@@ -64,6 +64,8 @@ public static partial class Scenes
 		g.RoomSpriteObj = rooms;
 		g.PuzzleObj = puzzle;
 		g.EffPosObj = Add ("EffPosObj", canvas);
+		// The effect position of the scales' room, which ChangeRoom.SetTenBin uses.
+		Add ("39", g.EffPosObj);
 		g.CanvasObj = canvas;
 		g.FrontCanvasObj = front;
 		g.CanvasCamera = camera.GetComponent<Camera> ();
