@@ -33,12 +33,17 @@ public abstract class GameTest : IDisposable
 	/// <summary>Starts the scene on saved prefs, as a later run of the game would.</summary>
 	protected static void StartWith (string scene, params (string key, int value)[] prefs)
 	{
-		Engine.Reset (Player.DataPath, RuntimePlatform.LinuxPlayer, 640, 1136, false, 7);
+		StartOn (scene, RuntimePlatform.LinuxPlayer, false, prefs);
+	}
+
+	protected static void StartOn (string scene, RuntimePlatform platform, bool offline, params (string key, int value)[] prefs)
+	{
+		Engine.Reset (Player.DataPath, platform, 640, 1136, offline, 7);
 		foreach (var p in prefs) {
 			PlayerPrefs.SetInt (p.key, p.value);
 		}
 		PlayerPrefs.Save ();
-		Start (scene);
+		Start (scene, platform, offline: offline);
 	}
 
 	protected static void Run (params string[] commands)
