@@ -72,7 +72,7 @@ public static partial class Scenes
 		gacha.BGMObj = Add ("BGMObj", gacha.gameObject, typeof(AudioSource));
 		Fill (gacha, 0, ("ItemImageColor", 2), ("GachaSound", 5));
 		Put (gacha.CoinTextRoot, gacha.CoinText);
-		Hide (gacha.GachaCameraObj, gacha.PresentCameraObj, gacha.GachaEff, gacha.GachaCloseButtonObj, gacha.GachaStartButtonObj, gacha.ItemImageObj,
+		Hide (gacha.GachaCameraObj, gacha.PresentCameraObj, gacha.GachaEff, gacha.PresentEff, gacha.GachaCloseButtonObj, gacha.GachaStartButtonObj, gacha.ItemImageObj,
 			gacha.CoinTextRoot, gacha.PresentButtonObj, gacha.PresentImageObj);
 
 		DogDoppe doppe = gui.SimpleObj [0].AddComponent<DogDoppe> ();

@@ -112,6 +112,7 @@ public static partial class Scenes
 			Put (panels [d.panel], typeof(PuzzleScript).GetField (d.name + "Button").GetValue (puzzles), typeof(PuzzleScript).GetField (d.name + "Image").GetValue (puzzles));
 		}
 		Put (panels [5], puzzles.MGateButtonObj);
+		Hide (puzzles.MGateButtonObj);
 
 		TextController text = manager.GetComponent<TextController> ();
 		Fill (text, 0);
