@@ -17,6 +17,8 @@ namespace UnityEngine
 		static readonly List<Coroutine> routines = new List<Coroutine> ();
 		static readonly List<Animator> animators = new List<Animator> ();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
+		static readonly Dictionary<Type, (int, Component)> found = new Dictionary<Type, (int, Component)> ();
+		static int changes;
 		static bool loading;
 		static double fixedTime;
 		internal static double time;
@@ -70,7 +72,7 @@ namespace UnityEngine
 			} finally {
 				loading = false;
 			}
-			foreach (GameObject g in objects.Where (g => g.transform.parent == null).ToList ()) {
+			foreach (GameObject g in objects.Where (g => g.transform.parent == null && !g.keep).ToList ()) {
 				Wake (g);
 			}
 		}
@@ -153,9 +155,6 @@ namespace UnityEngine
 		}
 
 		// The scene's active component of a type, looked up again only after the scene has changed.
-		static int changes;
-		static readonly Dictionary<Type, (int, Component)> found = new Dictionary<Type, (int, Component)> ();
-
 		internal static Component FindActive (Type type)
 		{
 			if (!found.TryGetValue (type, out (int version, Component component) hit) || hit.version != changes) {
