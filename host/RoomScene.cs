@@ -77,7 +77,7 @@ public static partial class Scenes
 		ItemBox items = manager.GetComponent<ItemBox> ();
 		string[] effects = { "ItemAttackEff", "ItemElecEff", "ItemFireSmall" };
 		items.ItemBoxObj = Enumerable.Range (0, 5).Select (i => {
-			GameObject box = Add ("ItemBoxObj" + i, canvas, typeof(Image), typeof(Button));
+			GameObject box = Add ("ItemBoxObj" + i, canvas, typeof(Image), typeof(Button), typeof(ButtonScript));
 			GameObject image = Add ("ItemImage", box, typeof(Image));
 			Hide (effects.Select (e => Add (e, image, typeof(Image))).ToArray ());
 			Hide (Add ("UseImage", box, typeof(Image)));

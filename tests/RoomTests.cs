@@ -452,4 +452,22 @@ public class RoomTests : GameTest
 		button.GetComponent<DragMove> ().OnPointerDown (new PointerEventData { pointerPressRaycast = new RaycastResult { gameObject = button } });
 		Assert.Equal (1.2f, button.transform.localScale.x);
 	}
+
+	[Fact]
+	public void ItemBoxSlotsGrowWhenPressedOnlyWhilePlayRuns ()
+	{
+		Play (("BoxItemNum0", 1));
+		GameObject slot = Find ("ItemBoxObj0");
+		PointerEventData press = new PointerEventData { pointerPressRaycast = new RaycastResult { gameObject = slot } };
+		slot.GetComponent<ButtonScript> ().OnPointerDown (press);
+		Assert.Equal (1.2f, slot.transform.localScale.x);
+		Run ("tap ItemBoxObj0");
+		Assert.Equal (1f, slot.transform.localScale.x);
+		Assert.True (slot.transform.Find ("UseImage").gameObject.activeSelf);
+
+		Run ("call PuzzleScript.PushPanelOpenButton 0");
+		Assert.False (Get<GuiManager> ().isMove);
+		slot.GetComponent<ButtonScript> ().OnPointerDown (press);
+		Assert.Equal (1f, slot.transform.localScale.x);
+	}
 }
