@@ -142,9 +142,13 @@ public class DogTests : GameTest
 		Start ("DogRun");
 		Assert.Matches ("^00:0[23]:[0-9][0-9]$", Text ("AtText"));
 		Assert.False (Shown ("PresentImageObj"));
-		PlayerPrefs.SetString ("datetimeStringDogRun", DateTime.Now.AddSeconds (-1).ToBinary ().ToString ());
+		PlayerPrefs.SetString ("datetimeStringDogRun", DateTime.Now.AddSeconds (2).ToBinary ().ToString ());
 		PlayerPrefs.Save ();
 		Start ("DogRun");
+		Assert.Matches ("^00:00:0[0-2]$", Text ("AtText"));
+		Assert.False (Shown ("PresentImageObj"));
+		System.Threading.Thread.Sleep (2000);
+		Run ("wait 0.1");
 		Assert.Equal ("PresentTime", Text ("AtText"));
 		Assert.True (Shown ("PresentImageObj"));
 		Run ("call GachaScript.PushGachaButton", "call GachaScript.PushGachaCloseButton");

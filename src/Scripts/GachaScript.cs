@@ -112,6 +112,7 @@ public class GachaScript : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
+		SetTime ();
 	}
 	
 	public void SetPresentSpan ()
