@@ -149,7 +149,13 @@ public static partial class Scenes
 		move.CanvasCameraObj = camera;
 		Fill (move, 0);
 		Put (canvas, move.PosObj);
-		Fill (GameObject.Find ("Sound").GetComponent<SoundScript> (), 0, ("AudioClipSound", 25));
+		SoundScript sound = GameObject.Find ("Sound").GetComponent<SoundScript> ();
+		// The effects' prefabs are assets, not in the scene: kept under an inactive holder.
+		GameObject prefabs = new GameObject ("Prefabs");
+		prefabs.SetActive (false);
+		sound.Eff = Enumerable.Range (0, 6).Select (i => new GameObject ("Eff" + i, typeof(ParticleSystem))).ToArray ();
+		Put (prefabs, sound.Eff);
+		Fill (sound, 0, ("AudioClipSound", 25));
 		Fill (manager.GetComponent<SetNativeAd> (), 0);
 		Fill (manager.GetComponent<ColorChange> (), 0);
 	}

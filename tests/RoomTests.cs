@@ -451,6 +451,16 @@ public class RoomTests : GameTest
 		GameObject button = Find ("UI0").transform.Find ("3").gameObject;
 		button.GetComponent<DragMove> ().OnPointerDown (new PointerEventData { pointerPressRaycast = new RaycastResult { gameObject = button } });
 		Assert.Equal (1.2f, button.transform.localScale.x);
+
+		SoundScript sound = Get<SoundScript> ();
+		sound.PlayEff (Vector3.zero, 5, 3f, 2f);
+		GameObject eff = sound.EffObj.transform.Find ("Eff5(Clone)").gameObject;
+		Assert.True (eff.activeSelf && eff.GetComponent<ParticleSystem> ().isPlaying);
+		Assert.Equal ((0.1f, 2f), (eff.transform.position.y, eff.transform.localScale.x));
+		sound.StopEff ();
+		Assert.False (eff.GetComponent<ParticleSystem> ().isPlaying);
+		sound.EffNumFals (5);
+		Assert.False (eff.activeSelf);
 	}
 
 	[Fact]

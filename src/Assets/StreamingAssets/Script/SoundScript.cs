@@ -14,6 +14,9 @@ public class SoundScript : MonoBehaviour
 	bool isJumpSound = true;
 	void Awake ()
 	{
+		EffClone = new GameObject[Eff.Length, 5];
+		Num = new int[Eff.Length];
+		SetEff ();
 	}
 	// Use this for initialization
 	void Start ()
