@@ -181,38 +181,31 @@ public class AdfurikunSampleC : MonoBehaviour
 
 		int width = (int)(WideScreen.x - PosScreen.x); 
 		int height = (int)(PosScreen.y - WideScreen.y);
-		int width0 = width;
-		int height0 = height;
 
 		if (debug == 0) {
 			if(Application.platform == RuntimePlatform.Android) {
 				
-				nativeAdViewUtility.setMovieNativeAdViewFrame ((int)x,(int)y,width,height);
+				nativeAdViewUtility.setMovieNativeAdViewFrame (x,y,width,height);
 			} else if(Application.platform == RuntimePlatform.IPhonePlayer) {
 
-				nativeAdViewUtility.setMovieNativeAdViewFrame ((int)x,(int)y,(int)width,(int)height);
+				nativeAdViewUtility.setMovieNativeAdViewFrame (x,y,width,height);
 				
 			}
 		} else if(debug == 1) {
-			x = (int)(x); 
-			y = (int)(y);
-			width = (int)(width); 
-			height = (int)(height);
-			
-			nativeAdViewUtility.setMovieNativeAdView ((int)x,(int)y,width,height);
+			nativeAdViewUtility.setMovieNativeAdView (x,y,width,height);
 			addLog ("1/1");
 		} else if(debug == 2) {
-			x = (int)(x/2); 
-			y = (int)(y/2);
+			x = x/2; 
+			y = y/2;
 			
-			nativeAdViewUtility.setMovieNativeAdView ((int)x,(int)y,width,height);
+			nativeAdViewUtility.setMovieNativeAdView (x,y,width,height);
 			addLog ("1/2");
 		} else if(debug == 3) {
 
-			x = (int)(x/4); 
-			y = (int)(y/4);
+			x = x/4; 
+			y = y/4;
 			addLog ("1/4");
-			nativeAdViewUtility.setMovieNativeAdView ((int)x,(int)y,width0,height0);
+			nativeAdViewUtility.setMovieNativeAdView (x,y,width,height);
 		} else if(debug == 4) {
 			addLog ("Info");
 			addLog ("Screen"+ CurWidth.ToString()+" "+CurHeight.ToString());

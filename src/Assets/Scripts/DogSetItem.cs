@@ -35,7 +35,7 @@ public class DogSetItem : MonoBehaviour {
 
 		if (ii == -3) {
 			//„Ç¥„Éº„É´
-			GameObject ClonItemObj = Instantiate(GoalPrefab)as GameObject;
+			GameObject ClonItemObj = Instantiate(GoalPrefab);
 			Vector3 posTemp = ItemPos[0].transform.position;
 			ClonItemObj.transform.position = posTemp;
 			ClonItemObj.transform.SetParent(ItemPos[0].transform);

@@ -92,7 +92,7 @@ public class SoundScript : MonoBehaviour
 	{
 		for (int i = 0; i < EffClone.GetLength (0); i++) {
 			for (int j = 0; j < EffClone.GetLength (1); j++) {
-				EffClone [i, j] = (GameObject)Instantiate (Eff [i]);
+				EffClone [i, j] = Instantiate (Eff [i]);
 				EffClone [i, j].transform.parent = EffObj.transform;
 				EffClone [i, j].SetActive (false);
 			}
