@@ -91,7 +91,7 @@ public class DogGui : MonoBehaviour {
 		Time.timeScale = 1;
 
 		//ÁîªÈù¢„Çπ„É™„Éº„Éó„ÇíÁÑ°Âà?
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		//FPSË®≠ÂÆö
 		Application.targetFrameRate = 60;
