@@ -63,6 +63,9 @@ public class DogTests : GameTest
 		Run ("hit CoinItem");
 		Assert.Equal ("1", Text ("DogCoinText"));
 		Assert.Equal (1, Find ("GachaRoot").GetComponent<GachaScript> ().Coin);
+		int metres = Metres ("TopScoreText");
+		Run ("key Escape");
+		Assert.Equal ((metres, 1), (Pref ("TopScoreDogRun"), Pref ("CoinDogRun")));
 	}
 
 	[Fact]
@@ -190,6 +193,7 @@ public class DogTests : GameTest
 		Assert.True (Shown ("GoalImageObj"));
 		Assert.Equal (0f, Time.timeScale);
 		int metres = Metres ("ScoreText");
+		Assert.Equal (metres, Pref ("TopScoreChristmasHouse"));
 		Run ("wait 1");
 		Assert.Equal (metres, Metres ("ScoreText"));
 		Run ("call DogGui.PushRetryButton");

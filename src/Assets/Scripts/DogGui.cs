@@ -191,6 +191,7 @@ public class DogGui : MonoBehaviour {
 			OldScore = Score;
 			if(ScoreI > TopScore){
 				TopScore = ScoreI;
+				PlayerPrefs.SetInt("TopScore"+SaveDataName,TopScore);
 				string TopScoreS = TopScore.ToString();
 				string TopScoreM = TopScoreS+"m";
 				TopScoreText.text = TopScoreM;
@@ -248,6 +249,7 @@ public class DogGui : MonoBehaviour {
 	public void SetCoin(int a){
 		LinkGachaScript.Coin += a;
 		DogCoinText.text = LinkGachaScript.Coin.ToString ();
+		PlayerPrefs.SetInt("Coin"+SaveDataName,LinkGachaScript.Coin);
 	}
 
 
