@@ -128,7 +128,8 @@ public class RoomTests : GameTest
 		Go (32);
 		Use (1, -34);
 		Use (0, -35);
-		Run ("tap -36", "wait 2");
+		Run ("tap -36", "wait 2", "call HintScript.PushHintButton");
+		Assert.True (Get<GuiManager> ().isTapStart);
 		Go (33);
 		Use (0, -37);
 		Run ("wait 5");
@@ -256,6 +257,8 @@ public class RoomTests : GameTest
 	public void APanelOpensOnceItsTimeHasComeItsDialsWrapAndOnlyTheAnswerOpensIt ()
 	{
 		Play ();
+		Run ("tap -1", "wait 1");
+		Assert.NotEqual (1, Pref ("NazoFlag1"));
 		Run ("call PuzzleScript.PushPanelOpenButton 8");
 		Assert.False (Shown ("PanelObj8"));
 		Run ("call PuzzleScript.PushPanelOpenButton 2");
@@ -399,6 +402,8 @@ public class RoomTests : GameTest
 		Assert.Equal ("LanguageJ1 5", Text ("LanguageText1"));
 		Assert.Equal ("LanguageJ2 3", Text ("LanguageText2"));
 		Assert.Matches ("^LanguageJ3 00:00:0[0-9]$", Text ("LanguageText3"));
+		Run ("call EndPanelScript.CloseEndPanel", "call EndPanelScript.OpenEndPanel");
+		Assert.Equal ("LanguageJ1 5", Text ("LanguageText1"));
 		Run ("call EndPanelScript.PushRevewButton");
 		Assert.Contains ("OpenURL: https://play.google.com/store/apps/details?id=com.normenia.xmasparty", Printed);
 		Run ("key Escape");

@@ -282,7 +282,8 @@ public class HintScript : MonoBehaviour {
 
 	public void PushHintButton()
 	{
-		if(LinkGuiManager.isTapStart==false)
+		SetHintLevel();
+		if(LinkGuiManager.isTapStart==false||HintLevel==-1)
 		{
 			return;
 		}

@@ -445,7 +445,7 @@ public class GuiManager : MonoBehaviour {
 
 				} else {
 
-					if (a == -1) {
+					if (a == 1) {
 
 
 					} else {

@@ -39,6 +39,7 @@ public class EndPanelScript : MonoBehaviour {
 
     public void OpenEndPanel() {
         EndPanelObj.SetActive(true);
+        SetLanguage();
 
         int tapCount = 0;
         int hintCount = 0;
